@@ -40,6 +40,7 @@ public class AdsNetwork : MonoBehaviour
 		LoadAdmobInterstitial();
 		InitializeStartappSDK();
 		LoadStartappInterstitial();
+		CreateChartboostAppId();
 		SetupChartboostDelegate();
 		CacheChartboostInterstitial();
 		CacheChartboostRewardedVideo();

@@ -47,8 +47,8 @@ public class LevelSelectionScene : MonoBehaviour {
     public void SelectLevel( Button button ){ 
 		audioSource.PlayOneShot(clickSound);
         next.gameObject.GetComponent<Button>().interactable = true;
-		// Child 1 of the button acts as the lock marker; an active marker blocks selection.
-		if (!GameObject.Find(button.name).transform.GetChild(1).gameObject.activeSelf) {	
+		// Child 0 of the button is the lock icon that SetDefaultLevel hides; an active lock blocks selection.
+		if (!GameObject.Find(button.name).transform.GetChild(0).gameObject.activeSelf) {	
 			// Button names must parse as integers; int.Parse throws on any other name.
 			PlayerPrefs.SetInt("LevelID", int.Parse(button.name)); // level number replace
 			levelNumber = PlayerPrefs.GetInt("LevelID"); // level number replace
