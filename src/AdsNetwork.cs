@@ -12,7 +12,7 @@ using System;
 /// </summary>
 public class AdsNetwork : MonoBehaviour
 {
-	//[2]*Must use `delegate` for IncentiveAdReward
+	// Must use `delegate` for IncentiveAdReward
 	public delegate void AdReward();
 	/// <summary>
 	/// Raised only when a Unity rewarded video finishes or Chartboost reports a completed rewarded
@@ -30,7 +30,7 @@ public class AdsNetwork : MonoBehaviour
 	/// </summary>
 	private static bool isStartappInterstitialLoaded = false;
 
-	//[3]*This function is for all the add Initialized
+	// This function is for all the add Initialized
 	private void Start()
 	{
 		// The order matters: the StartApp loader and the Chartboost caching calls need their SDKs
@@ -48,7 +48,7 @@ public class AdsNetwork : MonoBehaviour
 		InitializeAppLovin();
 	}
 
-	//[4]*This function is for startappSplash ad intialization
+	// This function is for startappSplash ad intialization
 	private void OnGUI()
 	{
 		// OnGUI can run several times per frame, so the splash call is repeated for as long as
@@ -56,7 +56,7 @@ public class AdsNetwork : MonoBehaviour
 		ShowStartappSplash();
 	}
 
-	//[5]*This function is for Unity Ad
+	// This function is for Unity Ad
 	private void InitializeUnityAdvertisement()
 	{
 		if (Advertisement.isSupported)
@@ -65,7 +65,7 @@ public class AdsNetwork : MonoBehaviour
 		}
 	}
 
-	//[6]*This function is for Banner
+	// This function is for Banner
 	private void LoadAdmobBanner()
 	{
 		// The null check keeps a second AdsNetwork from creating a second banner, since bannerView
@@ -78,7 +78,7 @@ public class AdsNetwork : MonoBehaviour
 		}
 	}
 
-	//[7]*This function is for banner to show
+	// This function is for banner to show
 	public static void ShowAdmobBanner()
 	{
 		// These banner calls assume LoadAdmobBanner created a banner; with RemoveAds set,
@@ -86,19 +86,19 @@ public class AdsNetwork : MonoBehaviour
 		bannerView.Show ();
 	}
 
-	//[8]*This function is for banner to Hide
+	// This function is for banner to Hide
 	public static void HideAdmobBanner()
 	{
 		bannerView.Hide ();
 	}
 
-	//[9]*This function is for banner to destroy
+	// This function is for banner to destroy
 	public static void DestroyAdmobBanner()
 	{
 		bannerView.Destroy ();
 	}
 
-	//[10]*This function is for mediation surface  Interstitial
+	// This function is for mediation surface  Interstitial
 	private void LoadAdmobInterstitial()
 	{
 		// Each call makes a new interstitial and subscribes the close handler to that new object,
@@ -117,20 +117,20 @@ public class AdsNetwork : MonoBehaviour
 		LoadAdmobInterstitial ();
 	}
 
-	//[11]*This function is for StatApp
+	// This function is for StatApp
 	private void InitializeStartappSDK()
 	{
 		StartAppWrapper.init();
 	}
 
-	//[12]*This function is for AppLovin
+	// This function is for AppLovin
 	private void InitializeAppLovin()
 	{
 		AppLovin.InitializeSdk();
 		AppLovin.PreloadInterstitial();
 	}
 
-	//[13]*This function is for StartApp Banner
+	// This function is for StartApp Banner
 	private void LoadStartappBanner()
 	{
 		if(PlayerPrefs.GetInt("RemoveAds",0)==0)
@@ -139,13 +139,13 @@ public class AdsNetwork : MonoBehaviour
 		}
 	}
 
-	//[14]*This function is for remove Banner
+	// This function is for remove Banner
 	public static void RemoveStartappBanner()
 	{
 		StartAppWrapper.removeBanner();
 	}
 
-	//[15]*This function is for Start App SplashAD
+	// This function is for Start App SplashAD
 	private void ShowStartappSplash()
 	{
 		if(PlayerPrefs.GetInt("RemoveAds",0)==0)
@@ -155,13 +155,13 @@ public class AdsNetwork : MonoBehaviour
 	}
 
 	//ADS TYPE  : StartApp Interstitial
-	//[16]*This function is load Interstitial
+	// This function is load Interstitial
 	private static void LoadStartappInterstitial() 
 	{
 		StartAppWrapper.loadAd(startappAdEventListener);
 	}
 
-	//[17]* Event Listener for Start App Interstitial
+	// Event Listener for Start App Interstitial
 	public class StartappAdEventListener : StartAppWrapper.AdEventListener
 	{
 		public void onReceiveAd()
@@ -178,32 +178,32 @@ public class AdsNetwork : MonoBehaviour
 	}
 
 	//ADS TYPE  : Chartboost
-	//[18]*This function is for Create Chartboost AppId
+	// This function is for Create Chartboost AppId
 	private void CreateChartboostAppId()
 	{
 		Chartboost.CreateWithAppId(UserPreferences.chartboostAppId, UserPreferences.chartboostAppSignature);
 	}
 
-	//[19]*This function is for Chartboost Delegate
+	// This function is for Chartboost Delegate
 	private void SetupChartboostDelegate()
 	{
 		Chartboost.didCompleteRewardedVideo += HandleChartboostVideoReward;
 	}
 
-	//[20]*This function is cache Chartboost interstitial
+	// This function is cache Chartboost interstitial
 	private void CacheChartboostInterstitial()
 	{
 		Chartboost.cacheInterstitial(CBLocation.HomeScreen);
 	}
 
-	//[21]*This function is for Chartboost rewarded video 
+	// This function is for Chartboost rewarded video 
 	private void CacheChartboostRewardedVideo()
 	{
 		Chartboost.cacheRewardedVideo(CBLocation.HomeScreen);
 	}
 
 	//ADS TYPE  : Adcolony
-	//[22]*This function is use for configure AdsColony
+	// This function is use for configure AdsColony
 	private void ConfigureAdcolony()
 	{
 		AdColony.Configure ("version:1.0,store:google", UserPreferences.adcolonyAppId, UserPreferences.adcolonyZoneId);
@@ -213,7 +213,7 @@ public class AdsNetwork : MonoBehaviour
 		AdColony.OnVideoFinished = this.HandleAdcolonyVideoReward;
 	}
 
-	//[23]*This function is non Reward AD call. 
+	// This function is non Reward AD call. 
 	public static void ShowNonIncentiveAd(string priority)
 	{
 		// this will not work when you turn REMOVE ADS on
@@ -299,7 +299,7 @@ public class AdsNetwork : MonoBehaviour
 	}
 
 	// This method will show the rewarded video
-	//[24]*This function is for Reward AD Call
+	// This function is for Reward AD Call
 	public static void ShowIncentiveAd(string priority)
 	{
 		if (priority.Equals ("unity")){
