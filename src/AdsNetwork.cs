@@ -107,7 +107,7 @@ public class AdsNetwork : MonoBehaviour
 		AdRequest request = new AdRequest.Builder().Build();
 		admobInterstitial.LoadAd(request);
 
-		admobInterstitial.OnAdClosed += new System.EventHandler<System.EventArgs> (HandleAdmobInterstitialOnAdClosed);
+		admobInterstitial.OnAdClosed += HandleAdmobInterstitialOnAdClosed;
 	}
 
 	private void HandleAdmobInterstitialOnAdClosed(object sender, System.EventArgs args)
@@ -210,7 +210,7 @@ public class AdsNetwork : MonoBehaviour
 
 		// Assigns rather than adds the callback, so the latest AdsNetwork instance replaces any
 		// earlier handler.
-		AdColony.OnVideoFinished = this.HandleAdcolonyVideoReward;
+		AdColony.OnVideoFinished = HandleAdcolonyVideoReward;
 	}
 
 	// This function is non Reward AD call. 

@@ -16,8 +16,8 @@ public class GameOver : MonoBehaviour {
 	void Start ()
     {
         AdsNetwork.ShowNonIncentiveAd("unity");
-        loadingImage.gameObject.SetActive(false);
-        audiosource = Camera.main.gameObject.transform.GetComponent<AudioSource>();
+        loadingImage.SetActive(false);
+        audiosource = Camera.main.GetComponent<AudioSource>();
         GameStatus();
         player = GameObject.FindGameObjectWithTag("Player");
         Destroy(player);

@@ -13,7 +13,7 @@ public class GamePlayController : MonoBehaviour {
     private AudioSource audiosource;
     // Use this for initialization
     void Start () {
-        audiosource = Camera.main.gameObject.transform.GetComponent<AudioSource>();
+        audiosource = Camera.main.GetComponent<AudioSource>();
         // The objective dialog opens at start without okBtn; help reuses it with okBtn shown and
         // the continue button hidden.
         gameObjectiveDialog.SetActive(true);
@@ -70,13 +70,13 @@ public class GamePlayController : MonoBehaviour {
     {
         audiosource.PlayOneShot(clickSound);
         Time.timeScale = 1;
-        gameObjectiveDialog.gameObject.SetActive(false);
+        gameObjectiveDialog.SetActive(false);
     }
     public void OkBtnOnClickToHideHelpDialgue()
     {
         audiosource.PlayOneShot(clickSound);
         okBtn.SetActive(false);
-        gameObjectiveDialog.gameObject.SetActive(false);
+        gameObjectiveDialog.SetActive(false);
         Time.timeScale = 1;
     }
 

@@ -18,7 +18,7 @@ public class LevelSelectionScene : MonoBehaviour {
 
 		lockImage.SetActive( false );
 		
-		audioSource = Camera.main.gameObject.transform.GetComponent<AudioSource>();
+		audioSource = Camera.main.GetComponent<AudioSource>();
 
 		SetDefaultLevel ();
 	}
@@ -46,7 +46,7 @@ public class LevelSelectionScene : MonoBehaviour {
     /// <param name="button">Button.</param>
     public void SelectLevel( Button button ){ 
 		audioSource.PlayOneShot(clickSound);
-        next.gameObject.GetComponent<Button>().interactable = true;
+        next.interactable = true;
 		// Child 0 of the button is the lock icon that SetDefaultLevel hides; an active lock blocks selection.
 		if (!GameObject.Find(button.name).transform.GetChild(0).gameObject.activeSelf) {	
 			// Button names must parse as integers; int.Parse throws on any other name.
@@ -62,7 +62,7 @@ public class LevelSelectionScene : MonoBehaviour {
 			}
             img[levelNumber-1].gameObject.SetActive(true);
 		} else {
-            next.gameObject.GetComponent<Button>().interactable = false;
+            next.interactable = false;
 		}
 	}
 

@@ -58,6 +58,6 @@ public class Loading : MonoBehaviour{
 		}else if (perx == 100) {
 			CancelInvoke ("ProgressBarCount");
 		}
-		bar.GetComponent<Image>().fillAmount = perx / 100f;
+		bar.fillAmount = perx / 100f;
 	}
 }

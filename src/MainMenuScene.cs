@@ -13,9 +13,9 @@ public class MainMenuScene : MonoBehaviour {
 	void Start () {
         // Both the loading image and the exit dialogue start hidden whatever state they were saved
         // in.
-        loadingImage.gameObject.SetActive(false);
-        exitDialogue.gameObject.SetActive(false);
-        audiosource = Camera.main.gameObject.transform.GetComponent<AudioSource>();
+        loadingImage.SetActive(false);
+        exitDialogue.SetActive(false);
+        audiosource = Camera.main.GetComponent<AudioSource>();
         // Keeps the screen awake for the rest of the session, not only in this menu.
         Screen.sleepTimeout = SleepTimeout.NeverSleep;
         // Resets the time scale in case a previous scene paused the game.
@@ -28,7 +28,7 @@ public class MainMenuScene : MonoBehaviour {
 		// Back on Android maps to Escape; pressing it again while the dialogue is open only keeps
 		// it shown.
 		if (Input.GetKeyDown (KeyCode.Escape)) {
-            exitDialogue.gameObject.SetActive (true);
+            exitDialogue.SetActive (true);
 		}
 	}
 
@@ -45,7 +45,7 @@ public class MainMenuScene : MonoBehaviour {
 	/// </summary>
 	public void NoButtonOnClick (){
 		audiosource.PlayOneShot (clickSound);
-        exitDialogue.gameObject.SetActive(false);
+        exitDialogue.SetActive(false);
 	}
 
 	/// <summary>

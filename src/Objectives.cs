@@ -23,78 +23,78 @@ public class Objectives : MonoBehaviour {
         }
         levelno = PlayerPrefs.GetInt("LevelID");
         // Every stage starts at player_position[0], so that array must not be empty.
-        player.transform.position= player_position[0].transform.position;
-        player.gameObject.transform.eulerAngles = player_position[0].transform.eulerAngles;
-        Debug.Log("Player Health::" + player.gameObject.GetComponent<Invector.vCharacter>().currentHealth);
+        player.transform.position= player_position[0].position;
+        player.transform.eulerAngles = player_position[0].eulerAngles;
+        Debug.Log("Player Health::" + player.GetComponent<Invector.vCharacter>().currentHealth);
         // Objective texts for stages 1 to 15; any other LevelID leaves the text as set in the
         // scene.
         if (PlayerPrefs.GetInt("LevelID") == 1)
         {
-            objectiveText.GetComponent<Text>().text = "Complete your basic army training and then move to advance training course";
+            objectiveText.text = "Complete your basic army training and then move to advance training course";
         }
         if (PlayerPrefs.GetInt("LevelID") == 2)
         {
-            objectiveText.GetComponent<Text>().text = "Complete all challenging hurdles. Earn your way to being a special force solider.";
+            objectiveText.text = "Complete all challenging hurdles. Earn your way to being a special force solider.";
         }
         if (PlayerPrefs.GetInt("LevelID") == 3)
         {
-            objectiveText.GetComponent<Text>().text = "Complete all boot camp solider training within time.";
+            objectiveText.text = "Complete all boot camp solider training within time.";
         }
         if (PlayerPrefs.GetInt("LevelID") == 4)
         {
-            objectiveText.GetComponent<Text>().text = "Fullfil all challenging obstacle course exercises using extreme height jumping skills";
+            objectiveText.text = "Fullfil all challenging obstacle course exercises using extreme height jumping skills";
         }
         if (PlayerPrefs.GetInt("LevelID") == 5)
         {
-            objectiveText.GetComponent<Text>().text = "In Advance level complete all track and reach on time with running and action skills."; 
+            objectiveText.text = "In Advance level complete all track and reach on time with running and action skills."; 
         }
         if (PlayerPrefs.GetInt("LevelID") == 6)
         {
-            objectiveText.GetComponent<Text>().text = "Real military school obstacle course, carefull from pendulum obstacle";
+            objectiveText.text = "Real military school obstacle course, carefull from pendulum obstacle";
         }
         if (PlayerPrefs.GetInt("LevelID") == 7)
         {
-            objectiveText.GetComponent<Text>().text = "Test your physical fitness and mental disciplinary level by playing and completing all obstacles.";
+            objectiveText.text = "Test your physical fitness and mental disciplinary level by playing and completing all obstacles.";
         }
         
         if (PlayerPrefs.GetInt("LevelID") == 8)
         {
-            objectiveText.GetComponent<Text>().text = "Finish all military school obstacle.  Avoid yourself from mud.";
+            objectiveText.text = "Finish all military school obstacle.  Avoid yourself from mud.";
         }
      
         if (PlayerPrefs.GetInt("LevelID") == 9)
         {
-            objectiveText.GetComponent<Text>().text = "Clear all obstacles and complete your training by climbing and crouching.";
+            objectiveText.text = "Clear all obstacles and complete your training by climbing and crouching.";
         }
          
         if (PlayerPrefs.GetInt("LevelID") == 10)
         {
-            objectiveText.GetComponent<Text>().text = "Test your physical fitness level and completing all obstacles.";
+            objectiveText.text = "Test your physical fitness level and completing all obstacles.";
         }
      
         if (PlayerPrefs.GetInt("LevelID") == 11)
         {
-            objectiveText.GetComponent<Text>().text = "In Advance level finish all track and reach on time with running and action skills.";
+            objectiveText.text = "In Advance level finish all track and reach on time with running and action skills.";
         }
      
         if (PlayerPrefs.GetInt("LevelID") == 12)
         {
-            objectiveText.GetComponent<Text>().text = "Finish all military school obstacle. Avoid yourself from get killed by obstacles.";
+            objectiveText.text = "Finish all military school obstacle. Avoid yourself from get killed by obstacles.";
         }
      
         if (PlayerPrefs.GetInt("LevelID") == 13)
         {
-            objectiveText.GetComponent<Text>().text = "Clear all obstacles and complete your training by climbing and crouching.";
+            objectiveText.text = "Clear all obstacles and complete your training by climbing and crouching.";
         }
          
         if (PlayerPrefs.GetInt("LevelID") == 14)
         {
-            objectiveText.GetComponent<Text>().text = "Complete all challenging hurdles. Earn your way to being a special force solider.";
+            objectiveText.text = "Complete all challenging hurdles. Earn your way to being a special force solider.";
         }
          
         if (PlayerPrefs.GetInt("LevelID") == 15)
         {
-            objectiveText.GetComponent<Text>().text = "Fullfil all challenging obstacle course exercises using extreme height jumping skills";
+            objectiveText.text = "Fullfil all challenging obstacle course exercises using extreme height jumping skills";
         }
         
     }
@@ -141,11 +141,11 @@ public class Objectives : MonoBehaviour {
 	void Update () {
         // Health at or below zero goes up by one each frame, so the player can never stay dead and
         // failure only comes from other paths.
-        if(player.gameObject.GetComponent<Invector.vCharacter>().currentHealth <= 0)
+        if(player.GetComponent<Invector.vCharacter>().currentHealth <= 0)
         {
             Debug.Log("Health===");
-            player.gameObject.GetComponent<Invector.vCharacter>().currentHealth++;
+            player.GetComponent<Invector.vCharacter>().currentHealth++;
         }
-        Debug.Log("Player Health in Update::" + player.gameObject.GetComponent<Invector.vCharacter>().currentHealth);
+        Debug.Log("Player Health in Update::" + player.GetComponent<Invector.vCharacter>().currentHealth);
 	}
 }

@@ -99,7 +99,7 @@ public class TimerPerLevel : MonoBehaviour
         }
         else if (time < 0.5)
         {
-            this.GameOver();
+            GameOver();
         }
 
 
