@@ -14,7 +14,6 @@ public class LevelManager : MonoBehaviour
     //// next button
     public GameObject _next;
 
-    int temVal;
     int unLockCount;
     int levelCount;
 
@@ -77,12 +76,11 @@ public class LevelManager : MonoBehaviour
         }
 		// Stages above the unlocked count leave LevelID unchanged and disable the next button.
 		if (val <= unLockCount) {	
-		temVal =val;
 		AudioManager._Instance.buttonSound1();
 		PlayerPrefs.SetInt("LevelID",val); // level number replace
 		// Stage numbers start at 1, so stage 3 lights replaceImage[2]; a val of 0 or less would
 		// throw here.
-		replaceImage[temVal-1].SetActive(true);
+		replaceImage[val-1].SetActive(true);
         _next.GetComponent<Button>().interactable= true;
         }else{
         _next.GetComponent<Button>().interactable= false;

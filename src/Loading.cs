@@ -6,7 +6,7 @@ public class Loading : MonoBehaviour{
 	
 	private string  sceneName= string.Empty;
 	private AsyncOperation async = null; // When assigned, load is in progress.
-	private float perx;
+	private float percent;
 	public Image bar;
 
 	private string str = string.Empty;
@@ -51,13 +51,13 @@ public class Loading : MonoBehaviour{
 	void ProgressBarCount(){
 		// One tick per second in steps of 10: the scene switches at 60 (after six seconds) and
 		// ticking stops at 100.
-		perx = perx + 10;
+		percent = percent + 10;
 		
-		if(perx == 60){
+		if(percent == 60){
 			ActivateScene();
-		}else if (perx == 100) {
+		}else if (percent == 100) {
 			CancelInvoke ("ProgressBarCount");
 		}
-		bar.fillAmount = perx / 100f;
+		bar.fillAmount = percent / 100f;
 	}
 }
